@@ -32,7 +32,7 @@ public static class Host
         {
             new GameObject("Loading", typeof(Loading));
         }
-        else if (scene == "Level")
+        else
         {
             GameObject player = Set(new("Player", typeof(PlayerController), typeof(Rigidbody), typeof(Renderer), typeof(AudioSource), typeof(Collider)) { tag = "Player" },
                 "forwardSpeed", 10f, "jumpForce", 8f, "fullJumps", Blank("fullJumps"), "lastJump", Blank("lastJump"), "noJump", Blank("noJump"));
@@ -69,7 +69,6 @@ public static class Host
         }
     }
 
-    // Loads any scene asked for, then runs a frame.
     public static string Frame(string line)
     {
         if (SceneManager.requested != null)

@@ -23,6 +23,7 @@ public class GameManager : MonoBehaviour
     };
 
     private float alpha;
+    private bool loading;
 
     private void Start()
     {
@@ -48,8 +49,9 @@ public class GameManager : MonoBehaviour
                 whiteScreen.color = new Color(whiteScreen.color.r, whiteScreen.color.g, whiteScreen.color.b, alpha);
             }
 
-            if (alpha >= 1)
+            if (alpha >= 1 && !loading)
             {
+                loading = true;
                 SceneManager.LoadSceneAsync("Start Menu");
             }
         }

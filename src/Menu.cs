@@ -10,6 +10,7 @@ public class Menu : MonoBehaviour
     [SerializeField] private Text exitText;
     [SerializeField] float fadeSpeed;
     private float alpha;
+    private bool listening;
 
     private void Start()
     {
@@ -26,8 +27,9 @@ public class Menu : MonoBehaviour
             exitText.color = new Color(exitText.color.r, exitText.color.g, exitText.color.b, alpha);
         }
 
-        if (alpha >= 0.5)
+        if (alpha >= 0.5 && !listening)
         {
+            listening = true;
             startButton.onClick.AddListener(() => StartLevel("Loading"));
             exitButton.onClick.AddListener(() => ExitGame());
         }

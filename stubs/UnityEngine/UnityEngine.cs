@@ -104,7 +104,7 @@ public class Transform : Component
         }
     }
 
-    public void Rotate(Vector3 eulers) => eulerAngles = eulerAngles + eulers;
+    public void Rotate(Vector3 eulers) => eulerAngles += eulers;
     public void Rotate(float xAngle, float yAngle, float zAngle) => Rotate(new(xAngle, yAngle, zAngle));
 }
 
@@ -131,7 +131,6 @@ public class Collision
     public Collider collider;
 }
 
-// There is no sound: it counts the plays.
 public class AudioSource : Component
 {
     public int plays;
